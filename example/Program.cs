@@ -14,6 +14,7 @@ public static class Program {
 		{ "SoundSetting", "SoundButton" }, { "Quit", "QuitButton" }, { "Replay", "ButtonsContainer" }, { "LeaderBoard", "ButtonsContainer" },
 		{ "Achievements", "ButtonsContainer" }, { "Facebook", "ButtonsContainer" }, { "Twitter", "ButtonsContainer" }, { "CrossyJump", "ButtonsContainer" }
 	};
+	private static FieldInfo[] FIELDS = typeof(UIController).GetFields(BindingFlags.Public | BindingFlags.Instance);
 	private static Vector3 EMPTY_SCREEN = new Vector3(0, 0, 0);
 	private static Vector3 PLAYFIELD = new Vector3(0, -10, 0);
 
@@ -37,7 +38,7 @@ public static class Program {
 
 	private static void loadScene() {
 		ui = new GameObject("UIController").AddComponent<UIController>();
-		foreach (FieldInfo field in typeof(UIController).GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+		foreach (FieldInfo field in FIELDS) {
 			GameObject obj = new GameObject(field.Name);
 			if (field.FieldType == typeof(GameObject) || field.FieldType == typeof(TextMesh))
 				obj.AddComponent<Renderer>();
@@ -122,13 +123,12 @@ public static class Program {
 	}
 
 	private static void show() {
-		IEnumerable<FieldInfo> fields = typeof(UIController).GetFields(BindingFlags.Public | BindingFlags.Instance);
-		foreach (FieldInfo field in fields.Where(field => field.FieldType == typeof(TextMesh))) {
+		foreach (FieldInfo field in FIELDS.Where(field => field.FieldType == typeof(TextMesh))) {
 			TextMesh mesh = (TextMesh)field.GetValue(ui);
 			if (mesh.gameObject.activeInHierarchy && mesh.GetComponent<Renderer>().enabled && !string.IsNullOrEmpty(mesh.text))
 				Console.WriteLine(field.Name + ": " + mesh.text.Replace("\n", "\\n"));
 		}
-		Console.WriteLine("shown: " + string.Join(" ", fields.Where(field => field.FieldType == typeof(GameObject))
+		Console.WriteLine("shown: " + string.Join(" ", FIELDS.Where(field => field.FieldType == typeof(GameObject))
 			.Select(field => (GameObject)field.GetValue(ui)).Where(obj => obj.activeInHierarchy).Select(describe)));
 		Console.WriteLine("buttons: " + string.Join(" ", buttons.Where(obj => obj.activeInHierarchy).Select(obj => obj.name)));
 		Console.WriteLine("player: " + playerController.currentState + ", velocity " + player.GetComponent<Rigidbody>().velocity);
