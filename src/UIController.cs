@@ -315,8 +315,9 @@ public class UIController : MonoBehaviour {
 		// death.
 		catchedCoinTextMesh.text = "" + (totalCoin + catchedCoin);
 		coinScoreTextMesh.text = "+" + playerController._catchCoinScore;
-		// Hides the "+N" popup after half a second. A second coin within that time schedules
-		// another clear.
+		// Hides the "+N" popup after half a second. A second coin within that time restarts the
+		// half second.
+		CancelInvoke("clearCatchCoinScore");
 		Invoke("clearCatchCoinScore", 0.5f);
 	}
 
@@ -443,9 +444,10 @@ public class UIController : MonoBehaviour {
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 		currentActivity.Call("startActivity", intent);
 		
-		// Releases the Java references. The AndroidJavaClass `unity` is not disposed here.
+		// Releases the Java references.
 		intent.Dispose();
 		currentActivity.Dispose();
+		unity.Dispose();
 	}
 
 

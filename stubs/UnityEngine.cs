@@ -76,6 +76,10 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time) {
 			Engine.invokes.Add((this, methodName, Time.time + time));
 		}
+
+		public void CancelInvoke(string methodName) {
+			Engine.invokes.RemoveAll(invoke => invoke.behaviour == this && invoke.method == methodName);
+		}
 	}
 
 	public enum TextAnchor { UpperLeft, MiddleCenter }
