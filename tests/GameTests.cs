@@ -9,10 +9,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the example as a user would, with its own PlayerPrefs.txt, and reads the screens it prints.
-public class JobTests {
+public class GameTests {
 	private const string STORE_URL = "https://play.google.com/store/apps/details?id=com.bratedor.happyjump";
 
-	public JobTests() {
+	public GameTests() {
 		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
 	}
 
